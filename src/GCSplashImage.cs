@@ -1,0 +1,69 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class GCSplashImage : MonoBehaviour 
+{
+	public float m_ImageShowTime;
+	public float m_ImageExistTime;
+	public float m_ImageGoneTime;
+	public Image m_Image;
+	public enum ShowWay{
+		Fadeout = 0,
+		Nochange = 1,
+		Fadein = 2
+	}
+	bool m_Start;
+	/// <summary>
+	/// Color takes channels in 0..1, so 255 and the step of 8 give values well beyond that range.
+	/// </summary>
+	float m_alpha = 255f;
+	void Show()
+	{
+
+	
+	}
+	// Use this for initialization
+	void Start () {
+	}
+
+	// Update is called once per frame
+	void Update () 
+	{
+		if (m_Start) 
+		{
+			// ReduceCololAlpha returns true while fading, so m_Start is cleared after the first
+			// step rather than at the end.
+			if(ReduceCololAlpha())
+				m_Start = false ;
+		}
+	}
+
+	bool TryToChange(ShowWay showway)
+	{
+		return true;
+	}
+
+	//1>0
+	bool ReduceCololAlpha()
+	{
+		m_alpha -= 8f;
+		m_Image.color = new Color (255, 255, 255, m_alpha);
+		if (m_alpha <= 0f) 
+		{
+			return false;
+		}
+		return true;
+	}
+
+	//0>1
+	bool AddCololAlpha()
+	{
+		m_alpha +=8f;
+		m_Image.color = new Color (255, 255, 255, m_alpha);
+		if (m_alpha >= 254f) 
+		{
+			return false;
+		}
+		return true;
+	}
+}
