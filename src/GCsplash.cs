@@ -27,7 +27,7 @@ public class GCsplash : MonoBehaviour {
 		JaldeTro.Unity.MonoSingleton<JaldeTro.Unity.JaldeTroAndroid>.instance.Initialize(
 			m_GID, JaldeTro.Unity.JaldeTroAndroid.Orientation.Portrait,
 			(JaldeTro.Unity.InitializeDataAndroid callbackData) => {
-				if (callbackData.status == JaldeTro.Unity.CallbackDataAndroid.Status.Succeed) {
+				if (callbackData.status == JaldeTro.Unity.JaldeTroAndroid.Status.Ok) {
 					if(JaldeTro.Unity.MonoSingleton<JaldeTro.Unity.JaldeTroAndroid>.instance.supportAccountSystem){
 						JaldeTro.Unity.MonoSingleton<JaldeTro.Unity.JaldeTroAndroid>.instance.ChangeUser((JaldeTro.Unity.CallbackDataAndroid loginCallbackData) => {
 							// Any account change marks the payment login as false.

@@ -8,12 +8,12 @@ namespace JaldeTro.Unity
 		private string m_channelUid;
 		private string m_LastLoginMode;
 		/// <summary>
-		/// Used when there is no platform: the result always counts as Succeed and carries a fixed
+		/// Used when there is no platform: the result always counts as Ok and carries a fixed
 		/// placeholder user id.
 		/// </summary>
 		public LoginUserAndroid() : base(null)
 		{
-			m_status = Status.Succeed;
+			m_status = (int)JaldeTroAndroid.Status.Ok;
 			m_channelUid = "noPlatform_userId";
 		}
 		

@@ -1,0 +1,7 @@
+/// <summary>
+/// The simple events that EventManager sends.
+/// </summary>
+public enum Events
+{
+	AchievementManagerAuthenticated
+}
