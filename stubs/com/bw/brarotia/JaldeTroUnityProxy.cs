@@ -25,7 +25,6 @@ namespace com.bw.brarotia
 
 		private string m_gameObject;
 		private bool m_initialized;
-		private string m_account = "guest";
 		private string m_userId;
 		private string m_changeUserHandler;
 
@@ -44,9 +43,13 @@ namespace com.bw.brarotia
 			m_gameObject = gameObjectName;
 		}
 
+		/// <summary>
+		/// Starts a new session, with no user logged in.
+		/// </summary>
 		public void initialize(string gameId, int orientation, string handler)
 		{
 			m_initialized = !string.IsNullOrEmpty(gameId);
+			m_userId = null;
 			Reply(handler, m_initialized ? Status.Ok : Status.UnknowError,
 			      m_initialized ? new { paytype_supported = k_paymentTypesSupported, isNeedLogin = "true" } : null);
 		}
@@ -56,11 +59,14 @@ namespace com.bw.brarotia
 			return k_channelId;
 		}
 
+		/// <summary>
+		/// The SDK's screen logs in its guest account, unless a user is logged in already.
+		/// </summary>
 		public void login(string handler)
 		{
 			if (Refused(handler, false))
 				return;
-			m_userId = m_account;
+			m_userId = m_userId ?? "guest";
 			Reply(handler, Status.Ok, new { userId = m_userId, loginType = "1" });
 		}
 
@@ -103,7 +109,7 @@ namespace com.bw.brarotia
 		/// </summary>
 		public void SwitchAccount(string userId)
 		{
-			m_account = m_userId = userId;
+			m_userId = userId;
 			if (m_changeUserHandler != null)
 				Reply(m_changeUserHandler, Status.Ok, new { userId, loginType = "1" });
 		}
