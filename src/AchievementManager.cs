@@ -53,6 +53,7 @@ public class AchievementManager : SingletonMonoBehaviour<AchievementManager, Sin
 						EventManager.SendSimpleEvent(Events.AchievementManagerAuthenticated);
 						m_service.LoadAchievements(
 							data => {
+								if(data == null) return;
 								foreach(AchievementInfo info in data)
 								{
 									if(m_achievementsInfo.ContainsKey(info.Id))
