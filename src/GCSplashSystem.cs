@@ -8,9 +8,8 @@ public class GCSplashSystem : MonoBehaviour {
 	GCSplashImage m_CurGCSplashImage;
 
 	void Start(){
-		// The bound childCount - 1 skips the last child, and a child without GCSplashImage adds
-		// null.
-		for (int i = 0; i < m_UIGCSplash.transform.childCount - 1; ++i) {
+		// A child without GCSplashImage adds null.
+		for (int i = 0; i < m_UIGCSplash.transform.childCount; ++i) {
 			GCSplashImage obj = m_UIGCSplash.transform.GetChild(i).gameObject.GetComponent<GCSplashImage>();
 			m_ImagesArray.Add(obj);
 			}

@@ -30,20 +30,22 @@ public static class LogUtils
 	#region Logging Methods
 
 	/// <summary>
-	/// Calls to this method are removed from builds where DEBUG is not defined, and the body is
-	/// empty anyway.
+	/// Calls to this method are removed from builds where DEBUG is not defined.
 	/// </summary>
 	[Conditional("DEBUG")]
 	public static void DebugLog(string in_message)
 	{
+		LogToScreen(in_message);
 	}
 
 	public static void WarningLog(string in_message)
 	{
+		LogToScreen(in_message);
 	}
 
 	public static void ErrorLog(string in_message)
 	{
+		LogToScreen(in_message);
 	}
 
 	#endregion

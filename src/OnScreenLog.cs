@@ -50,6 +50,23 @@ public class OnScreenLog : AppSingleton<OnScreenLog>
 	[Conditional("DEBUG")]
 	private void Update()
 	{
+		CheckTouchInput();
+	}
+
+	private void OnGUI()
+	{
+		if (!m_isActive)
+			return;
+
+		float lineHeight	= k_textScreenPerc * Screen.height;
+		Rect logBox			= new Rect(0, 0, k_logBoxWidthPercentage * Screen.width, k_logBoxHeightPercentage * Screen.height);
+		m_scrollPosition	= GUI.BeginScrollView(logBox, m_scrollPosition, new Rect(0, 0, logBox.width, lineHeight * m_log.Count));
+		for (int i = 0; i < m_log.Count; ++i)
+			GUI.Label(new Rect(0, i * lineHeight, logBox.width, lineHeight), m_log[i]);
+		GUI.EndScrollView();
+
+		if (GUI.Button(m_clearButtonRect, "Clear"))
+			m_log.Clear();
 	}
 	
 #endregion
