@@ -55,8 +55,7 @@ namespace UnityEngine
 
 	public enum TouchPhase
 	{
-		Began,
-		Moved
+		Began
 	}
 
 	public struct Touch
@@ -96,7 +95,6 @@ namespace UnityEngine
 		}
 	}
 
-	[AttributeUsage(AttributeTargets.Field)]
 	public class SerializeField : Attribute
 	{
 	}
