@@ -72,7 +72,7 @@ namespace UnityEngine
 			s_frame++;
 			s_time += seconds;
 			GUI.drawn.Clear();
-			List<MonoBehaviour> behaviours = GameObject.s_all.Where(x => x.m_active).SelectMany(x => x.m_components).OfType<MonoBehaviour>().ToList();
+			List<MonoBehaviour> behaviours = GameObject.ActiveComponents().OfType<MonoBehaviour>().ToList();
 			foreach (MonoBehaviour behaviour in behaviours.Where(x => x && !x.m_started))
 			{
 				behaviour.m_started = true;

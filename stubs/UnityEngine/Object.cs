@@ -49,7 +49,7 @@ namespace UnityEngine
 
 		public static Object FindObjectOfType(Type type)
 		{
-			return GameObject.s_all.Where(x => x.m_active).SelectMany(x => x.m_components).FirstOrDefault(type.IsInstanceOfType);
+			return GameObject.ActiveComponents().FirstOrDefault(type.IsInstanceOfType);
 		}
 
 		internal virtual void Release()
@@ -114,6 +114,11 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get; private set; }
+
+		internal static IEnumerable<Component> ActiveComponents()
+		{
+			return s_all.Where(x => x.m_active).SelectMany(x => x.m_components);
+		}
 
 		public static GameObject Find(string name)
 		{
