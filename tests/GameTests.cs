@@ -81,6 +81,8 @@ public class GameTests
 		Assert.Same(first, MonoThing.instance);
 		Application.LoadLevel("Next");
 		Assert.True(first != null);
+		Object.Destroy(new GameObject("Copy").AddComponent<MonoThing>());
+		Assert.Same(first, MonoThing.instance);
 		Object.Destroy(first);
 		Assert.Null(MonoThing.instance);
 	}

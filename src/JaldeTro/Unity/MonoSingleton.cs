@@ -9,8 +9,9 @@ namespace JaldeTro.Unity
 		private static bool s_isDestroyed = false;
 		
 		/// <summary>
-		/// Returns the T already in the scene, or creates one on a persistent GameObject. After any
-		/// OnDestroy it returns null for the rest of the run, because s_isDestroyed is never reset.
+		/// Returns the T already in the scene, or creates one on a persistent GameObject. After the
+		/// singleton's OnDestroy it returns null for the rest of the run, because s_isDestroyed is
+		/// never reset.
 		/// </summary>
 		public static T instance
 		{
@@ -36,6 +37,10 @@ namespace JaldeTro.Unity
 
 		protected virtual void OnDestroy()
 		{
+			if(s_instance != null && s_instance != this)
+			{
+				return;
+			}
 			if(s_instance)
 			{
 				Destroy(s_instance);
