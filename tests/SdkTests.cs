@@ -116,6 +116,8 @@ public class SdkTests
 		Assert.False(new InitializeDataAndroid(Reply("{\"isNeedLogin\":true}")).supportAccountSystem);
 		Assert.False(new InitializeDataAndroid(Reply("{\"isNeedLogin\":\"false\"}")).supportAccountSystem);
 		Assert.Equal("0", new LoginUserAndroid(Reply("{\"userId\":\"u\"}")).LastLoginMode);
+		Assert.Null(new LoginUserAndroid(Reply("")).channelUid);
+		Assert.Equal(0, new PaymentInfoAndroid(Reply("")).amount);
 
 		LoginUseriOS login = new LoginUseriOS("{\"code\":10023,\"msg\":\"welcome\",\"userNumId\":\"42\",\"sign\":\"s1\"}");
 		Assert.Equal(JaldeTroiOS.Code.LoginSuccess, login.code);

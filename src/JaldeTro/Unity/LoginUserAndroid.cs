@@ -20,9 +20,12 @@ namespace JaldeTro.Unity
 		public LoginUserAndroid(string jsonData) : base(jsonData)
 		{
 			if(m_data != null){
-				// m_data is parsed a second time here, and an m_data that is not a JSON object
-				// would make the ContainsKey call below throw.
+				// m_data is parsed a second time here; an m_data that is not a JSON object is read
+				// as no data.
 				Dictionary<string, object> dataDict = MiniJSON.Json.Deserialize(m_data) as Dictionary<string, object>;
+				if(dataDict == null){
+					return;
+				}
 				if(dataDict.ContainsKey("userId")){
 					m_channelUid = dataDict["userId"] as string;
 				}

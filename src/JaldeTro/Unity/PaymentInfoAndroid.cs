@@ -11,6 +11,9 @@ namespace JaldeTro.Unity
 		{
 			if(m_data != null){
 				Dictionary<string, object> dataDict = MiniJSON.Json.Deserialize(m_data) as Dictionary<string, object>;
+				if(dataDict == null){
+					return;
+				}
 				if(dataDict.ContainsKey("amount")){
 					// Convert.ToInt32 takes the number types the parser yields; a fraction is
 					// rounded, not truncated, and an out-of-range value throws.
