@@ -14,7 +14,7 @@ public class GCSplashImage : MonoBehaviour
 	}
 	bool m_Start;
 	/// <summary>
-	/// Color takes channels in 0..1, so 255 and the step of 8 give values well beyond that range.
+	/// Alpha on a 0..255 scale; it is divided by 255 for Color, which takes channels in 0..1.
 	/// </summary>
 	float m_alpha = 255f;
 	void Show()
@@ -31,9 +31,8 @@ public class GCSplashImage : MonoBehaviour
 	{
 		if (m_Start) 
 		{
-			// ReduceCololAlpha returns true while fading, so m_Start is cleared after the first
-			// step rather than at the end.
-			if(ReduceCololAlpha())
+			// ReduceCololAlpha returns true while fading, so m_Start is cleared once it is done.
+			if(!ReduceCololAlpha())
 				m_Start = false ;
 		}
 	}
@@ -47,7 +46,7 @@ public class GCSplashImage : MonoBehaviour
 	bool ReduceCololAlpha()
 	{
 		m_alpha -= 8f;
-		m_Image.color = new Color (255, 255, 255, m_alpha);
+		m_Image.color = new Color (1f, 1f, 1f, m_alpha / 255f);
 		if (m_alpha <= 0f) 
 		{
 			return false;
@@ -59,7 +58,7 @@ public class GCSplashImage : MonoBehaviour
 	bool AddCololAlpha()
 	{
 		m_alpha +=8f;
-		m_Image.color = new Color (255, 255, 255, m_alpha);
+		m_Image.color = new Color (1f, 1f, 1f, m_alpha / 255f);
 		if (m_alpha >= 254f) 
 		{
 			return false;
