@@ -31,8 +31,8 @@ public class GCSplashImage : MonoBehaviour
 	{
 		if (m_Start) 
 		{
-			// ReduceCololAlpha returns true while fading, so m_Start is cleared once it is done.
-			if(!ReduceCololAlpha())
+			// ReduceColorAlpha returns true while fading, so m_Start is cleared once it is done.
+			if(!ReduceColorAlpha())
 				m_Start = false ;
 		}
 	}
@@ -43,7 +43,7 @@ public class GCSplashImage : MonoBehaviour
 	}
 
 	//1>0
-	bool ReduceCololAlpha()
+	bool ReduceColorAlpha()
 	{
 		m_alpha -= 8f;
 		m_Image.color = new Color (1f, 1f, 1f, m_alpha / 255f);
@@ -55,7 +55,7 @@ public class GCSplashImage : MonoBehaviour
 	}
 
 	//0>1
-	bool AddCololAlpha()
+	bool AddColorAlpha()
 	{
 		m_alpha +=8f;
 		m_Image.color = new Color (1f, 1f, 1f, m_alpha / 255f);

@@ -16,11 +16,11 @@ public class GCsplash : MonoBehaviour {
 		}
 	}
 	void Start () {
-		StartCoroutine(StarDelay());
+		StartCoroutine(StartDelay());
 
 	}
 
-	IEnumerator StarDelay(){
+	IEnumerator StartDelay(){
 		// Holds the splash for half a second before the SDK starts.
 		yield return new WaitForSeconds(0.5f);
 		m_bSplashIsDone = true;
