@@ -31,7 +31,7 @@ public class GCsplash : MonoBehaviour {
 					if(JaldeTro.Unity.MonoSingleton<JaldeTro.Unity.JaldeTroAndroid>.instance.supportAccountSystem){
 						JaldeTro.Unity.MonoSingleton<JaldeTro.Unity.JaldeTroAndroid>.instance.ChangeUser((JaldeTro.Unity.CallbackDataAndroid loginCallbackData) => {
 							// Any account change marks the payment login as false.
-							PaymentManager.Instance.PaymentService.SetLoginStatue(false);
+							PaymentManager.Instance.PaymentService.SetLoginStatus(false);
 						});
 					}
 					// Success and failure both load "Start", so a failed SDK init does not stop

@@ -3,15 +3,15 @@
 /// </summary>
 public class PaymentService
 {
-	private bool m_loginStatue;
+	private bool m_loginStatus;
 
-	public void SetLoginStatue(bool loginStatue)
+	public void SetLoginStatus(bool loginStatus)
 	{
-		m_loginStatue = loginStatue;
+		m_loginStatus = loginStatus;
 	}
 
-	public bool GetLoginStatue()
+	public bool GetLoginStatus()
 	{
-		return m_loginStatue;
+		return m_loginStatus;
 	}
 }

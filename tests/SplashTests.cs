@@ -22,8 +22,8 @@ public class SplashTests
 		Assert.InRange(frames, 5, 7);
 		Assert.True(JaldeTroAndroid.instance.supportAccountSystem);
 
-		PaymentManager.Instance.PaymentService.SetLoginStatue(true);
+		PaymentManager.Instance.PaymentService.SetLoginStatus(true);
 		JaldeTroUnityProxy.getInstance().SwitchAccount("second");
-		Assert.False(PaymentManager.Instance.PaymentService.GetLoginStatue());
+		Assert.False(PaymentManager.Instance.PaymentService.GetLoginStatus());
 	}
 }
