@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using JaldeTro.Unity;
 
 public class GCsplash : MonoBehaviour {
 	bool m_bSplashIsDone = false;
@@ -24,12 +25,12 @@ public class GCsplash : MonoBehaviour {
 		// Holds the splash for half a second before the SDK starts.
 		yield return new WaitForSeconds(0.5f);
 		m_bSplashIsDone = true;
-		JaldeTro.Unity.MonoSingleton<JaldeTro.Unity.JaldeTroAndroid>.instance.Initialize(
-			m_GID, JaldeTro.Unity.JaldeTroAndroid.Orientation.Portrait,
-			(JaldeTro.Unity.InitializeDataAndroid callbackData) => {
-				if (callbackData.status == JaldeTro.Unity.JaldeTroAndroid.Status.Ok) {
-					if(JaldeTro.Unity.MonoSingleton<JaldeTro.Unity.JaldeTroAndroid>.instance.supportAccountSystem){
-						JaldeTro.Unity.MonoSingleton<JaldeTro.Unity.JaldeTroAndroid>.instance.ChangeUser((JaldeTro.Unity.CallbackDataAndroid loginCallbackData) => {
+		JaldeTroAndroid.instance.Initialize(
+			m_GID, JaldeTroAndroid.Orientation.Portrait,
+			(InitializeDataAndroid callbackData) => {
+				if (callbackData.status == JaldeTroAndroid.Status.Ok) {
+					if(JaldeTroAndroid.instance.supportAccountSystem){
+						JaldeTroAndroid.instance.ChangeUser((CallbackDataAndroid loginCallbackData) => {
 							// Any account change marks the payment login as false.
 							PaymentManager.Instance.PaymentService.SetLoginStatus(false);
 						});
