@@ -13,9 +13,9 @@ namespace JaldeTro.Unity
 		protected string m_message;
 		protected string m_data;
 		/// <summary>
-		/// 9 is UnknowError, reported when the JSON lacks "status".
+		/// UnknowError is reported when the JSON lacks "status".
 		/// </summary>
-		protected int m_status = 9;
+		protected int m_status = (int)JaldeTroAndroid.Status.UnknowError;
 
 		public CallbackDataAndroid(string jsonData)
 			: base(jsonData)

@@ -11,12 +11,12 @@ namespace JaldeTro.Unity
 		{
 			get
 			{
-				// Falls back to 2 (All) when the key is missing, not a string, or not numeric. A
+				// Falls back to All when the key is missing, not a string, or not numeric. A
 				// numeric string outside 0–2 is cast unchecked.
-				int result = 2;
+				int result;
 				if (!int.TryParse(m_paymentTypeSupported, out result))
 				{
-					result = 2;
+					result = (int)JaldeTroAndroid.PaymentMethod.All;
 				}
 				return (JaldeTroAndroid.PaymentMethod)result;
 			}
