@@ -32,9 +32,7 @@ namespace JaldeTro.Unity
 				if(dataDict.ContainsKey("loginType")){
 					// A present but null loginType leaves the mode null, while a missing key sets
 					// it to "0".
-					if(dataDict["loginType"] == null){
-					}
-					else	 {
+					if(dataDict["loginType"] != null){
 						m_LastLoginMode = dataDict["loginType"] as string;
 					}
 				}
